@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
+using Silverlight.Navigation.Favorites;
+using Silverlight.Navigation.History;
+using Silverlight.Navigation.Mapping;
 
 namespace Silverlight.Navigation.Controls
 {
@@ -19,6 +22,11 @@ namespace Silverlight.Navigation.Controls
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
+            // ApplicationMap.xml ships in the application package beside the assembly.
+            this.RootVisual = new Browser(
+                new XmlApplicationMap("ApplicationMap.xml"),
+                new IsolatedStorageHistoryManager("History"),
+                new IsolatedStorageFavoritesManager("Favorites"));
         }
 
         private void Application_Exit(object sender, EventArgs e)

@@ -327,6 +327,7 @@ namespace Silverlight.Navigation.Controls
         {
             ApplicationMapPath.Visibility = GetNavigationVisiblity(DisplayApplicationPath);
             ApplicationMapPathBorder.Visibility = GetNavigationVisiblity(DisplayApplicationPath);
+            if (ApplicationMap != null) ApplicationMapPath.PathSeparatorText = ApplicationMap.PathSeparatorText;
         }
 
         private void ConfigureMenu()
