@@ -146,8 +146,7 @@ namespace Silverlight.Navigation.Mapping
             // Every direct child of the root becomes a main menu item, whatever its element name,
             // and document order is kept.
             this.MainMenuItems = new MainMenuItemCollection();
-            IEnumerable<XElement> menuItems = 
-                applicationElement.Elements().Select(e => e);
+            IEnumerable<XElement> menuItems = applicationElement.Elements();
             foreach (XElement menuItem in menuItems)
             {
                 this.MainMenuItems.Add(
